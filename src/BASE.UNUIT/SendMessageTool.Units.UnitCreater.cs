@@ -1,5 +1,7 @@
 using BASE.UNUIT;
 using BASE.UNUIT.ProtocolFrame;
+using System;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace SendMessageTool.Units
@@ -23,6 +25,17 @@ namespace SendMessageTool.Units
             }
 
             return unit;
+        }
+
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            var grid = new Grid();
+            UnitRemoteBase unit = new UnitCreater().CreateUnit(args[0], grid);
+            if (unit != null && unit.Connect(new TargetDevice { Name = args[1], Address = args[2], PortNo = int.Parse(args[3]) }))
+            {
+                new Application().Run(new Window { Content = grid });
+            }
         }
     }
 }
