@@ -9,7 +9,7 @@ using MELDARIA.SDS.PortController;
 
 namespace BASE.UNUIT
 {
-    using TCPBuilder = MELDARIA.SDS.PortController.Sample.MulticastPortBuilder;
+    using MELDARIA.SDS.PortController.Sample;
     using PortType = MELDARIA.SDS.PortController.SockPort.SocketPortConfig.SocketPortType;
 
     public class UnitRemoteMulticastUDP : UnitRemoteClient
@@ -37,14 +37,14 @@ namespace BASE.UNUIT
                     ClosePort(_portInfo);
                 }
 
-                var portBui = new TCPBuilder();
-                _portInfo.portController = portBui.CreatePort(portConfig);
+                var portBuilder = new MulticastPortBuilder();
+                _portInfo.portController = portBuilder.CreatePort(portConfig);
                 if (_portInfo.portController != null)
                 {
                     SetAppDispatcher(appDispatcher);
 
                     // Callback 함수 등록;
-                    portBui.AttachProcess(OnPortDataReceived, OnPortStatusChanged);
+                    portBuilder.AttachProcess(OnPortDataReceived, OnPortStatusChanged);
                     _portInfo.portController.SetDispatcher(_callbackDispatcher);
 
                     _portCurrentController = _portInfo.portController;
